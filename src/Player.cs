@@ -1,0 +1,9 @@
+using UnityEngine;
+using ControlFreak2;
+using UnityStandardAssets.CrossPlatformInput;
+using UnityEngine.UI;
+
+public class Player : MonoBehaviour
+{
+  
+}

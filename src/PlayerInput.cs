@@ -1,0 +1,106 @@
+using System.Linq;
+using UnityEngine;
+using UnityStandardAssets.CrossPlatformInput;
+
+
+[RequireComponent(typeof(PlayerMovement))]
+public class PlayerInput : MonoBehaviour
+{
+    #region Fields
+    private PlayerMovement m_Character; // A reference to the PlayerMovement script
+    private Transform m_Cam;                  // A reference to the main camera in the scenes transform
+    private Vector3 m_CamForward;             // The current forward direction of the camera
+    private Vector3 m_Move;                   // the world-relative desired move direction, calculated from the camForward and user input.
+    private bool m_Jump;
+    public bool CanControl = true;
+
+    #endregion
+
+    #region Functions
+
+    #region Monobehaviour
+
+    private void Start()
+    {
+        // get the transform of the main camera
+        if (Camera.main != null || !m_Cam)
+        {
+            if (CameraManager.Instance)
+                m_Cam = CameraManager.Instance.GamePlayCamera.transform;
+            else
+                m_Cam = Camera.main.transform;
+        }
+        else
+        {
+            Debug.LogWarning(
+                "Warning: no main camera found. Third person character needs a Camera tagged \"MainCamera\", for camera-relative controls.", gameObject);
+            // we use self-relative controls in this case, which probably isn't what the user wants, but hey, we warned them!
+        }
+        
+
+        // get the third person character ( this should never be null due to require component )
+
+
+        m_Character = GetComponent<PlayerMovement>();
+
+    }
+
+    private void Update()
+    {
+        if (!m_Jump)
+        {
+            m_Jump = CrossPlatformInputManager.GetButtonDown("Jump");
+        }
+    }
+    #endregion
+
+
+
+    // Fixed update is called in sync with physics
+    private void FixedUpdate()
+    {
+        if (!CanControl)
+        {
+
+            m_Character.Move(Vector3.zero, false, false);
+            return;
+        }
+        // read inputs
+        float h = CrossPlatformInputManager.GetAxis("Horizontal");
+        float v = CrossPlatformInputManager.GetAxis("Vertical");
+        bool crouch = Input.GetKey(KeyCode.C);
+
+     
+        // calculate move direction to pass to character
+        if (m_Cam != null)
+        {
+            // calculate camera relative direction to move:
+            m_CamForward = Vector3.Scale(m_Cam.forward, new Vector3(1, 0, 1)).normalized;
+            m_Move = v * m_CamForward + h * m_Cam.right;
+        }
+        else
+        {
+            // we use world-relative directions in the case of no main camera
+            m_Move = v * Vector3.forward + h * Vector3.right;
+        }
+
+
+
+        // walk speed multiplier
+        if (CrossPlatformInputManager.GetButton("Run"))
+        {
+            m_Move *= 1f;
+        }
+        else
+        {
+            m_Move *= 0.5f;
+        }
+
+
+        // pass all parameters to the character control script
+        m_Character.Move(m_Move, crouch, m_Jump);
+        m_Jump = false;
+    }
+
+    #endregion
+}

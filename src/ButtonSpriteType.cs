@@ -1,0 +1,8 @@
+/*
+ * Action Button Sprites, in the Order of UIManager.ActionButtonSprite
+ */
+public enum ButtonSpriteType
+{
+    Default,
+    Interact
+}

@@ -1,0 +1,8 @@
+/*
+ * Cutscenes, in the Order of TimelineManager.Custscens
+ */
+public enum Cutscene
+{
+    Intro,
+    Ending
+}

@@ -1,0 +1,8 @@
+/*
+ * Input Device found by TapManager
+ */
+public enum Device
+{
+    DeskTop,
+    Mobile
+}

@@ -58,8 +58,7 @@ public class CameraManager : MonoBehaviour
     }
     public void SetCameraRotationAndPosition(Transform t)
     {
-        // The transform's local position and rotation are applied as world values.
-        MainCamera.transform.SetPositionAndRotation(t.localPosition, t.localRotation);
+        MainCamera.transform.SetPositionAndRotation(t.position, t.rotation);
     }
     public void SetTarget(Transform t)
     {

@@ -42,6 +42,8 @@ public class GameManager : MonoBehaviour
     {
         // Instance all managers in Sequence
         CameraManager.Instance.Init();
+        TapManager.Instance.Init();
+        WardrobeManager.Instance.Init();
         UIManager.Instance.Init();
         SaveManager.Instance.Init();
 

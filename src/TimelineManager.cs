@@ -55,6 +55,7 @@ public class TimelineManager : MonoBehaviour
     {
         Player = GameManager.Instance.Player;
         MainCamera = CameraManager.Instance.MainCamera;
+        SetAllTimeLineAssets();
 
         isTimeLine(false);
     }

@@ -40,6 +40,8 @@ public static class Scenes
     {
         GameObject go = new GameObject(name, components);
         go.transform.SetParent(parent);
+        go.transform.localPosition = Vector3.zero;
+        go.transform.localRotation = Quaternion.identity;
         Objects[name] = go;
         return go;
     }

@@ -40,7 +40,7 @@ namespace UnityEngine
             return System.Math.Abs(d.x) < h.x && System.Math.Abs(d.y) < h.y && System.Math.Abs(d.z) < h.z;
         }
 
-        // The distance along the ray to this box, or infinity where the ray misses it.
+        // The distance along the ray to this box, or NaN where the ray misses it.
         internal float Distance(Ray ray)
         {
             Vector3 min = transform.position - Half, max = transform.position + Half;
@@ -53,7 +53,7 @@ namespace UnityEngine
                 {
                     if (o[i] < lo[i] || o[i] > hi[i])
                     {
-                        return float.PositiveInfinity;
+                        return float.NaN;
                     }
                     continue;
                 }
@@ -62,7 +62,7 @@ namespace UnityEngine
                 far = System.Math.Min(far, System.Math.Max(t1, t2));
             }
             // As in Unity, a ray that starts inside a box does not hit it.
-            return near > 0 && near <= far ? near : float.PositiveInfinity;
+            return near > 0 && near <= far ? near : float.NaN;
         }
     }
 

@@ -85,7 +85,7 @@ namespace UnityEngine
 
         public void Rotate(float xAngle, float yAngle, float zAngle)
         {
-            localRotation = localRotation * Quaternion.Euler(xAngle, yAngle, zAngle);
+            localRotation = (localRotation * Quaternion.Euler(xAngle, yAngle, zAngle)).normalized;
         }
     }
 

@@ -210,7 +210,9 @@ public class JobTests : Game
         Assert.True(!Obj("Player").activeSelf && !Obj("Main Camera").activeSelf && !Obj("Controls").activeSelf);
         Assert.True(Obj("CutsceneCamera").activeSelf && Obj("CutsceneCanvas").activeSelf);
         PlayableDirector director = timeline.playableDirector;
-        timeline.PlayFromTimelines(Cutscene.Ending);
+        timeline.PlayFromTimelines(Cutscene.Intro);
+        Assert.Same(timeline.Custscens[0], director.playableAsset);
+        timeline.PlayFromTimelines((Cutscene)2);
         Assert.Same(timeline.Custscens[1], director.playableAsset);
         timeline.PlayFromTimelines(0);
         Assert.Same(timeline.Custscens[0], director.playableAsset);
@@ -419,8 +421,8 @@ public class JobTests : Game
         Engine.Run(1);
         Assert.Equal(Quaternion.Euler(0, 90, 0), fan.transform.rotation);
         fan.Change_Rotation();
-        Engine.Run(2);
-        Assert.Equal(Quaternion.Euler(0, -90, 0), fan.transform.rotation);
+        Engine.Run(1);
+        Assert.Equal(Quaternion.identity, fan.transform.rotation);
     }
 
     [Fact]

@@ -33,9 +33,9 @@ namespace UnityEngine
         public static void DeleteAll() { ints.Clear(); }
     }
 
-    public enum RuntimePlatform { WindowsEditor, LinuxEditor, Android, IPhonePlayer }
+    public enum RuntimePlatform { WindowsEditor, Android, IPhonePlayer }
 
-    public enum NetworkReachability { NotReachable, ReachableViaCarrierDataNetwork, ReachableViaLocalAreaNetwork }
+    public enum NetworkReachability { NotReachable, ReachableViaLocalAreaNetwork }
 
     public static class Application
     {
@@ -63,9 +63,9 @@ namespace UnityEngine
         public const int NeverSleep = -1;
     }
 
-    public enum KeyCode { None, C }
+    public enum KeyCode { C }
 
-    public enum TouchPhase { Began, Moved, Stationary, Ended, Canceled }
+    public enum TouchPhase { Began, Moved, Ended }
 
     public struct Touch
     {

@@ -59,7 +59,7 @@ namespace UnityEngine.EventSystems
         public bool IsPointerOverGameObject(int pointerId)
         {
             Vector2 point = pointerId < 0 ? Input.mousePosition : Input.touches.FirstOrDefault(t => t.fingerId == pointerId).position;
-            return Engine.objects.Where(o => o.activeInHierarchy && o.transform is RectTransform).Any(o => o.GetComponent<UI.Image>() && o.GetComponent<UI.Image>().Covers(point));
+            return Engine.objects.Where(o => o.activeInHierarchy && o.transform is RectTransform).Select(o => o.GetComponent<UI.Image>()).Any(i => i && i.Covers(point));
         }
     }
 

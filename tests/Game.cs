@@ -68,6 +68,16 @@ public abstract class Game : IDisposable
         target.GetType().GetField(field, System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.NonPublic).SetValue(target, value);
     }
 
+    /// <summary>A point one unit in front of a parent at (5, 0, 0) that faces back: in the world at (5, 0, -1), turned 180.</summary>
+    protected static Transform ChildPoint()
+    {
+        Transform parent = Scenes.Make("Seat").transform;
+        Transform point = Scenes.Make("Spot", parent).transform;
+        parent.SetPositionAndRotation(new Vector3(5, 0, 0), Quaternion.Euler(0, 180, 0));
+        point.localPosition = new Vector3(0, 0, 1);
+        return point;
+    }
+
     /// <summary>A quiz as an activity holds it, with five assessment images and the given answers.</summary>
     protected static QuestionManager Quiz(params bool[] answers)
     {

@@ -237,12 +237,9 @@ public class JobTests : Game
         cameras.Focus(false);
         Assert.True(cameras.MainCamera.enabled && cameras.WallProtector.enabled && UIManager.Instance.Controls.activeSelf);
 
-        Transform point = Scenes.Make("Point", target).transform;
-        target.rotation = Quaternion.Euler(0, 90, 0);
-        point.localPosition = new Vector3(0, 1, 2);
-        cameras.SetCameraRotationAndPosition(point);
-        Assert.Equal(new Vector3(2, 1, 10), cameras.MainCamera.transform.position);
-        Assert.Equal(Quaternion.Euler(0, 90, 0), cameras.MainCamera.transform.rotation);
+        cameras.SetCameraRotationAndPosition(ChildPoint());
+        Assert.Equal(new Vector3(5, 0, -1), cameras.MainCamera.transform.position);
+        Assert.Equal(Quaternion.Euler(0, 180, 0), cameras.MainCamera.transform.rotation);
         cameras.SetMainCameraTarget(target);
         Assert.Same(target, cameras.MainCamera.target);
     }
@@ -503,10 +500,7 @@ public class JobTests : Game
     {
         Load("GamePlay");
         GameManager game = GameManager.Instance;
-        Transform seat = Scenes.Make("Seat").transform;
-        Transform spot = Scenes.Make("Spot", seat).transform;
-        seat.SetPositionAndRotation(new Vector3(5, 0, 0), Quaternion.Euler(0, 180, 0));
-        spot.localPosition = new Vector3(0, 0, 1);
+        Transform spot = ChildPoint();
         game.SetPlayerRotationAndPosition(spot);
         Assert.Equal(new Vector3(5, 0, -1), Obj("Player").transform.position);
         Assert.Equal(Quaternion.Euler(0, 180, 0), Obj("Player").transform.rotation);

@@ -52,7 +52,7 @@ namespace UnityEngine
             {
                 Behaviours(o).ForEach(Wake);
             }
-            foreach (Behaviour b in Live().Where(b => b.enableCalled && !b.started))
+            foreach (Behaviour b in Live().Where(b => !b.started))
             {
                 b.started = true;
                 Send(b, "Start");

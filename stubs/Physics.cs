@@ -89,8 +89,10 @@ namespace UnityEngine
         public static bool Raycast(Ray ray, out RaycastHit hitInfo, float maxDistance, int layerMask)
         {
             Collider hit = Engine.Colliders()
-                .Where(c => (layerMask & (1 << c.gameObject.layer)) != 0 && c.Distance(ray) <= maxDistance)
-                .OrderBy(c => c.Distance(ray)).FirstOrDefault();
+                .Where(c => (layerMask & (1 << c.gameObject.layer)) != 0)
+                .Select(c => (collider: c, distance: c.Distance(ray)))
+                .Where(h => h.distance <= maxDistance)
+                .OrderBy(h => h.distance).FirstOrDefault().collider;
             hitInfo = new RaycastHit { collider = hit };
             return hit != null;
         }

@@ -28,7 +28,7 @@ public class ActivitySelection : MonoBehaviour
         AddsCalling.LoadFbBanner();
         GoogleAnalyticsV4.instance.LogScreen("Scene Level Selection");
         int unLockedIndex = PlayerPrefs.GetInt("UnlockActivity"); //Getting Level unLock Level
-        for (int i = 0; i <= unLockedIndex; i++)
+        for (int i = 0; i <= unLockedIndex && i < ActivityParent.childCount; i++)
         {
             ActivityParent.GetChild(i).GetComponent<Button>().interactable = true;
         }

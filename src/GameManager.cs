@@ -119,14 +119,14 @@ public class GameManager : MonoBehaviour
         // Restores time so the timed wait below is not frozen after a pause.
         Time.timeScale = 1;
         AsyncOperation asynLoad = SceneManager.LoadSceneAsync(loadScene);
+        asynLoad.allowSceneActivation = false;
         UIManager.Instance.loadingPanel.SetActive(true);
-        while (!asynLoad.isDone)
+        while (asynLoad.progress < 0.9f)
         {
             UIManager.Instance.loadingBar.fillAmount = .3f;
             yield return null;
 
         }
-        asynLoad.allowSceneActivation = false;
         UIManager.Instance.loadingBar.fillAmount = .6f;
         yield return new WaitForSeconds(1f);
         asynLoad.allowSceneActivation = true;

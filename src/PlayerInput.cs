@@ -23,7 +23,7 @@ public class PlayerInput : MonoBehaviour
     private void Start()
     {
         // get the transform of the main camera
-        if (Camera.main != null || !m_Cam)
+        if (Camera.main != null || CameraManager.Instance)
         {
             if (CameraManager.Instance)
                 m_Cam = CameraManager.Instance.GamePlayCamera.transform;

@@ -85,6 +85,9 @@ public class QuestionManager : MonoBehaviour
 
     public void UserSelectTrue()
     {
+        // A second tap before the next question is shown is ignored.
+        if (!unansweredQuestions.Contains(currentQuestion))
+            return;
         quizAnimator.SetBool("TrueTick", true);
 
         if (currentQuestion.isTrue)
@@ -108,6 +111,9 @@ public class QuestionManager : MonoBehaviour
 
     public void UserSelectFalse()
     {
+        // A second tap before the next question is shown is ignored.
+        if (!unansweredQuestions.Contains(currentQuestion))
+            return;
         quizAnimator.SetBool("FalseTick", true);
 
         if (!currentQuestion.isTrue)

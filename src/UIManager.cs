@@ -100,6 +100,7 @@ public class UIManager : MonoBehaviour
     public void HelpSentence(Strings str)
     {
         infoPanel.SetActive(true);
+        StopAllCoroutines();
         StartCoroutine(TypeSentence(str));
     }
 

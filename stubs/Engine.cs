@@ -80,6 +80,11 @@ namespace UnityEngine
             {
                 Load();
             }
+            else if (pendingLoad != null)
+            {
+                // Held loads stop at 0.9 until activation is allowed.
+                pendingLoad.progress = 0.9f;
+            }
         }
 
         static void Load()

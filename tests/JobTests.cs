@@ -52,6 +52,9 @@ public class JobTests : Game
         Engine.Run(1.1f);
         Assert.Equal("GamePlay", Engine.ActiveScene);
         Assert.Equal(1, PlayerPrefs.GetInt("Activity"));
+        PlayerPrefs.SetInt("UnlockActivity", 3);
+        Load("ActivitySelection");
+        Assert.All(new[] { 0, 1, 2 }, i => Assert.True(Obj("Activity" + i).GetComponent<Button>().interactable));
     }
 
     [Fact]
@@ -109,13 +112,13 @@ public class JobTests : Game
         Click("Next");
         Engine.Step();
         Assert.Equal(1, PlayerPrefs.GetInt("Activity"));
-        Engine.Step();
+        Engine.Run(1.1f);
         Assert.Equal("Activity1", ActivityManager.Instance.currentActivity.name);
         ActivityManager.Instance.NexActivityUnlock(2);
         Assert.Equal(2, PlayerPrefs.GetInt("Activity"));
         UIManager.Instance.ActivityCompletePanel.SetActive(true);
         Click("Home");
-        Engine.Step();
+        Engine.Run(1.1f);
         Assert.Equal("MainMenu", Engine.ActiveScene);
     }
 
@@ -133,8 +136,9 @@ public class JobTests : Game
     public void Job08_Quiz()
     {
         Load("GamePlay");
-        QuestionManager quiz = Quiz(true, false, true);
+        QuestionManager quiz = Quiz(true, true, true);
         string first = Obj("Question").GetComponent<TextMeshProUGUI>().text;
+        quiz.UserSelectTrue();
         quiz.UserSelectTrue();
         Engine.Run(3.9f, 0.1f);
         Assert.Equal(first, Obj("Question").GetComponent<TextMeshProUGUI>().text);
@@ -145,8 +149,7 @@ public class JobTests : Game
         Answer(quiz, quiz.questions, false);
         Assert.True(quiz.quizCompletePanel.activeSelf);
         Assert.True(quiz.AssesmentImages[4].activeSelf);
-        int score = int.Parse(quiz.UserScoreText.text);
-        Assert.True(score == 10 || score == 20);
+        Assert.Equal("20", quiz.UserScoreText.text);
         Assert.True(quiz.AssesmentImages[3].activeSelf);
     }
 
@@ -330,6 +333,10 @@ public class JobTests : Game
         Engine.Run(0.5f);
         Assert.Equal(stopped, player.position);
         Assert.Equal(0, animator.GetFloat("Forward"));
+        Load("Splash");
+        Scenes.Make("Walker", null, typeof(Animator), typeof(Rigidbody), typeof(PlayerInput));
+        Engine.Step();
+        Assert.Contains(Logs, l => l.StartsWith("Warning: Warning: no main camera found."));
     }
 
     [Fact]

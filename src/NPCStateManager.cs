@@ -85,10 +85,9 @@ public class NPCStateManager : MonoBehaviour
 
         if (m_Animator)
         {
-            int action = (int)actions.Dequeue();
-            Action = (Actions)action;
+            Action = actions.Dequeue();
 
-            StartCoroutine(NextAnimation(action));
+            StartCoroutine(NextAnimation((int)Action));
         }
     }
     /// <summary>

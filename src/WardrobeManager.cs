@@ -44,7 +44,7 @@ public class WardrobeManager : MonoBehaviour
     public void Init()
     {
         camera = CameraManager.Instance.GamePlayCamera;
-        TapManager = global::TapManager.Instance;
+        TapManager = TapManager.Instance;
     }
 
 

@@ -12,7 +12,7 @@ public class splash : MonoBehaviour
     {
         Time.timeScale = 1f;
         Invoke("wait", 3f);
-        Screen.sleepTimeout = (int)SleepTimeout.NeverSleep;
+        Screen.sleepTimeout = SleepTimeout.NeverSleep;
 
     }
 

@@ -33,7 +33,7 @@ public class Droper : MonoBehaviour, IDropHandler, IPointerEnterHandler, IPointe
             rect.SetParent(glow.transform);
             rect.anchoredPosition = Vector2.zero;
             rect.rotation = Quaternion.Euler(Vector3.zero);
-            rect.localScale = new Vector3(1, 1, 1);
+            rect.localScale = Vector3.one;
             rect.SetParent(dragPiece.originalParent);
             glow.gameObject.SetActive(false);
             target = null;

@@ -7,7 +7,7 @@ public class Fan : MonoBehaviour
     public bool y;
     public bool z;
     public bool Clock_Wise;
-    int c;
+    int direction;
     public float speed = 250f;
 
 
@@ -17,9 +17,9 @@ public class Fan : MonoBehaviour
     void Start()
     {
         if (Clock_Wise)
-            c = -1;
+            direction = -1;
         else
-            c = 1;
+            direction = 1;
 
     }
 
@@ -27,11 +27,11 @@ public class Fan : MonoBehaviour
     {
 
         if (x)
-            transform.Rotate(c * Time.deltaTime * speed, 0, 0);
+            transform.Rotate(direction * Time.deltaTime * speed, 0, 0);
         else if (y)
-            transform.Rotate(0, c * Time.deltaTime * speed, 0);
+            transform.Rotate(0, direction * Time.deltaTime * speed, 0);
         else if (z)
-            transform.Rotate(0, 0, c * Time.deltaTime * speed);
+            transform.Rotate(0, 0, direction * Time.deltaTime * speed);
 
     }
 
@@ -40,12 +40,12 @@ public class Fan : MonoBehaviour
         if (Clock_Wise)
         {
             Clock_Wise = false;
-            c = 1;
+            direction = 1;
         }
         else
         {
             Clock_Wise = true;
-            c = -1;
+            direction = -1;
         }
     }
 }

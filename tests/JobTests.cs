@@ -12,7 +12,7 @@ using Xunit;
 public class JobTests : Game
 {
     [Fact]
-    public void Job01_Splash()
+    public void SplashWorks()
     {
         Load("Splash");
         Engine.Run(2.9f);
@@ -23,7 +23,7 @@ public class JobTests : Game
     }
 
     [Fact]
-    public void Job02_MainMenu()
+    public void MainMenuWorks()
     {
         Load("MainMenu");
         Assert.Contains("Log: Ads: show top banner", Logs);
@@ -39,7 +39,7 @@ public class JobTests : Game
     }
 
     [Fact]
-    public void Job03_ActivitySelection()
+    public void ActivitySelectionWorks()
     {
         PlayerPrefs.SetInt("UnlockActivity", 1);
         Load("ActivitySelection");
@@ -58,7 +58,7 @@ public class JobTests : Game
     }
 
     [Fact]
-    public void Job04_GamePlayStart()
+    public void GamePlayStartWorks()
     {
         PlayerPrefs.SetInt("Activity", 1);
         PlayerPrefs.SetInt("Cash", 50);
@@ -73,7 +73,7 @@ public class JobTests : Game
     }
 
     [Fact]
-    public void Job05_Activity()
+    public void ActivityWorks()
     {
         Load("GamePlay");
         Activity activity = ActivityManager.Instance.currentActivity;
@@ -99,7 +99,7 @@ public class JobTests : Game
     }
 
     [Fact]
-    public void Job06_Progress()
+    public void ProgressWorks()
     {
         Load("GamePlay");
         Click("Pause");
@@ -123,7 +123,7 @@ public class JobTests : Game
     }
 
     [Fact]
-    public void Job07_Cash()
+    public void CashWorks()
     {
         PlayerPrefs.SetInt("Cash", 50);
         Load("GamePlay");
@@ -133,7 +133,7 @@ public class JobTests : Game
     }
 
     [Fact]
-    public void Job08_Quiz()
+    public void QuizWorks()
     {
         Load("GamePlay");
         QuestionManager quiz = Quiz(true, true, true);
@@ -154,7 +154,7 @@ public class JobTests : Game
     }
 
     [Fact]
-    public void Job09_Puzzle()
+    public void PuzzleWorks()
     {
         Load("GamePlay");
         PuzzleManager puzzle = Puzzle(2);
@@ -177,7 +177,7 @@ public class JobTests : Game
     }
 
     [Fact]
-    public void Job10_NpcActions()
+    public void NpcActionsWorks()
     {
         Load("GamePlay");
         NPCStateManager npc = Scenes.Make("Npc", null, typeof(Animator), typeof(NPCStateManager)).GetComponent<NPCStateManager>();
@@ -204,7 +204,7 @@ public class JobTests : Game
     }
 
     [Fact]
-    public void Job11_Cutscenes()
+    public void CutscenesWorks()
     {
         Load("GamePlay");
         Assert.All(new[] { "IntroSet", "EndingSet" }, a => Assert.False(Obj(a).activeSelf));
@@ -226,7 +226,7 @@ public class JobTests : Game
     }
 
     [Fact]
-    public void Job12_Camera()
+    public void CameraWorks()
     {
         Load("GamePlay");
         CameraManager cameras = CameraManager.Instance;
@@ -248,7 +248,7 @@ public class JobTests : Game
     }
 
     [Fact]
-    public void Job13_DelayedEvent()
+    public void DelayedEventWorks()
     {
         Load("GamePlay");
         DelayTriggerEvent delay = Add<DelayTriggerEvent>("Delay");
@@ -270,7 +270,7 @@ public class JobTests : Game
     }
 
     [Fact]
-    public void Job14_ActionButton()
+    public void ActionButtonWorks()
     {
         Load("GamePlay");
         ButtonEventsAssign action = Obj("Activity0").GetComponent<ButtonEventsAssign>();
@@ -288,7 +288,7 @@ public class JobTests : Game
     }
 
     [Fact]
-    public void Job15_Wardrobe()
+    public void WardrobeWorks()
     {
         Load("GamePlay");
         Material dress = Obj("Wardrobe").GetComponent<Wardrobe>().CharacterMaterials[0];
@@ -306,7 +306,7 @@ public class JobTests : Game
     }
 
     [Fact]
-    public void Job16_Walking()
+    public void WalkingWorks()
     {
         Load("GamePlay");
         Transform player = Obj("Player").transform;
@@ -340,7 +340,7 @@ public class JobTests : Game
     }
 
     [Fact]
-    public void Job17_Race()
+    public void RaceWorks()
     {
         Load("GamePlay");
         GameObject racer = Scenes.Make("Racer", null, typeof(Animator), typeof(Rigidbody), typeof(CapsuleCollider), typeof(PlayerControllerForRace));
@@ -369,7 +369,7 @@ public class JobTests : Game
     }
 
     [Fact]
-    public void Job18_HelpAndControls()
+    public void HelpAndControlsWorks()
     {
         Load("GamePlay");
         Strings help = Add<Strings>("Help");
@@ -387,7 +387,7 @@ public class JobTests : Game
     }
 
     [Fact]
-    public void Job19_TimeOfDay()
+    public void TimeOfDayWorks()
     {
         Load("GamePlay");
         TimeSettings evening = Obj("Activity2").GetComponent<Activity>().timesetting;
@@ -401,7 +401,7 @@ public class JobTests : Game
     }
 
     [Fact]
-    public void Job20_Trail()
+    public void TrailWorks()
     {
         Load("GamePlay");
         Trail trail = Add<Trail>("Trail");
@@ -416,7 +416,7 @@ public class JobTests : Game
     }
 
     [Fact]
-    public void Job21_Fan()
+    public void FanWorks()
     {
         Load("GamePlay");
         Fan fan = Add<Fan>("Fan");
@@ -430,7 +430,7 @@ public class JobTests : Game
     }
 
     [Fact]
-    public void Job22_Sound()
+    public void SoundWorks()
     {
         Load("GamePlay");
         AudioManager audio = Obj("AudioManager").GetComponent<AudioManager>();
@@ -442,7 +442,7 @@ public class JobTests : Game
     }
 
     [Fact]
-    public void Job23_SceneEvents()
+    public void SceneEventsWorks()
     {
         Load("GamePlay");
         EventTriggers events = Add<EventTriggers>("Events");
@@ -458,7 +458,7 @@ public class JobTests : Game
     }
 
     [Fact]
-    public void Job24_EditorHelpers()
+    public void EditorHelpersWorks()
     {
         Load("GamePlay");
         GameObject house = Scenes.Make("House");
@@ -479,7 +479,7 @@ public class JobTests : Game
     }
 
     [Fact]
-    public void Job25_Waypoints()
+    public void WaypointsWorks()
     {
         Load("GamePlay");
         WayPointGenerator path = Add<WayPointGenerator>("Path");
@@ -503,7 +503,7 @@ public class JobTests : Game
     }
 
     [Fact]
-    public void Job26_PlayerHelpers()
+    public void PlayerHelpersWorks()
     {
         Load("GamePlay");
         GameManager game = GameManager.Instance;
